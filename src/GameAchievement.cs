@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class GameAchievement : MonoBehaviour {
+
+	public bool isCompleted;
+	
+	private int achievementIndex;
+	private string achievementID;
+	private string achievemtnPPString;
+	
+	/// <summary>
+	/// Loads the saved completion state at construction, before any report.
+	/// </summary>
+	public GameAchievement(int index){
+		achievementIndex = index;
+
+		achievementID = AchievementManager.AchievementIDs[achievementIndex];
+		achievemtnPPString = AchievementManager.AchievementStrings[achievementIndex];
+
+		_CheckStatus ();
+	}
+
+	private void _CheckStatus(){
+		isCompleted = CryptoPlayerPrefsX.GetBool (achievemtnPPString, false);
+	}
+
+	/// <summary>
+	/// The flag is saved only on success, so a failed report can be retried later.
+	/// </summary>
+	public void CompleteAchievement(){
+		Social.ReportProgress (achievementID, 1000.0, (bool success) => {
+			if(success){
+				CryptoPlayerPrefsX.SetBool(achievemtnPPString, true);
+				_CheckStatus();
+			}
+		});
+	}
+}

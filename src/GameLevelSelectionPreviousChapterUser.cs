@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class GameLevelSelectionPreviousChapterUser : MonoBehaviour {
+	
+	private void OnClick() {
+        // Effects play only when the chapter actually moved back.
+        bool prev = GameLevelSelectionManagerUser.ChapterPrevious();
+        
+        if(prev) {
+            SoundManager.PlayRandomHitSound();
+
+            // Flip the 12 levels
+            foreach (Transform child in transform) {
+                child.gameObject.GetComponent<MenuBlockScript>().OnBreak();
+            }
+        }
+    }
+}

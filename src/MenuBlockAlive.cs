@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Menu block idle animation: an endless pulse of the Y scale by plus or minus 1 while enabled.
+/// </summary>
+public class MenuBlockAlive : MonoBehaviour {
+
+	bool isActive;
+
+	private Vector3 originalScale;
+	private Vector3 scaleFactor;
+	float tweenTime = 0.2f;
+	private GameObject gameObjectCurrent;
+
+	void Start () {
+		// OnEnable runs before Start and already set isActive to true. Here it is cleared on
+		// low-grade devices, ending the loop after its current cycle.
+		isActive = !BlocksManager.IsDeviceLowGrade();
+		gameObjectCurrent = gameObject;
+		scaleFactor = new Vector3(1f, 0f, 1f);
+	}
+
+    void OnEnable(){
+    	isActive = true;
+    	StartCoroutine(blockMovements());
+    }
+
+    void OnDisable(){
+    	isActive = false;
+        // A name-based stop does not end the IEnumerator-started coroutine. Deactivation itself
+        // halts it.
+        StopCoroutine("blockMovements");
+	}
+
+   	IEnumerator blockMovements(){
+		yield return new WaitForSeconds(1.5f);
+		// Read after the 1.5 s wait so the base scale comes from the size the block ended with,
+		// not from mid-tween.
+		originalScale = gameObjectCurrent.transform.localScale;
+		while(isActive){
+			yield return new WaitForSeconds(Random.Range(0.2f, 0.4f));
+			TweenScale.Begin (gameObjectCurrent, tweenTime, originalScale + scaleFactor);
+			yield return new WaitForSeconds(tweenTime);
+			TweenScale.Begin (gameObjectCurrent, tweenTime, originalScale - scaleFactor);
+			yield return new WaitForSeconds(tweenTime);
+			yield return new WaitForSeconds(Random.Range(0.4f, 0.8f));
+		}
+   	}
+}

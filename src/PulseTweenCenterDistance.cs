@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; Awake is empty.
+/// </summary>
+public class PulseTweenCenterDistance : MonoBehaviour {
+    void Awake() {
+        
+    }
+}
