@@ -331,7 +331,7 @@ public class SoundManager : MonoBehaviour
         else
         {
             // A negative rate is only treated as an error outside the menu.
-            if (GameStateManager.GetGameState() != GameStateManager.State.Menu)
+            if (GameStateManager.GetGameState() != GameStateManager.State.menu)
             {
                 Debug.LogError("Error on _UpdateBeatVolume, blockBreakRate =  " + blockBreakRate);
             }
@@ -363,7 +363,7 @@ public class SoundManager : MonoBehaviour
         }
         else
         {
-            if (GameStateManager.GetGameState() != GameStateManager.State.Menu)
+            if (GameStateManager.GetGameState() != GameStateManager.State.menu)
             {
                 Debug.LogError("Error on _UpdateArpeggioVolume, playerJumpStartLoc =  " + playerJumpStartLoc);
             }
