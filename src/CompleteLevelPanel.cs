@@ -58,6 +58,7 @@ public class CompleteLevelPanel : MonoBehaviour {
 		
 		yield return new WaitForSeconds (0.3f);
 		
+		CoinLabelCoinGainedAtLevel.UpdateCoinLabel (GameManager.GetCoinGainedAtLevelCurrent ());
 		TweenScale.Begin (coinsGained, 0.15f, Vector3.one);
 		
 		yield return new WaitForSeconds (0.5f);

@@ -1,0 +1,9 @@
+// Stand-in for the engine's Debug (UnityEngine): log lines on standard output.
+using System;
+
+namespace UnityEngine {
+	public static class Debug {
+		public static void Log(object message) => Console.WriteLine(message);
+		public static void LogError(object message) => Console.WriteLine("ERROR: " + message);
+	}
+}

@@ -1,0 +1,55 @@
+// Stand-in for the engine's Physics (UnityEngine): bodies move by their velocity; enter-events when colliders start to overlap (x/y plane).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine {
+	public static class Physics {
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+
+		static List<Collider> Active() {
+			var all = new List<Collider>();
+			foreach (var g in Engine.Active()) foreach (var c in g.comps) if (c is Collider k) all.Add(k);
+			return all;
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
+			Active().Where(c => Touch(Shape(c), (position, Vector3.zero, radius))).ToArray();
+
+		// Rounded boxes in x/y: a box has a half-size and no radius, a sphere a radius and no half-size.
+		static bool Touch(in (Vector3 p, Vector3 h, float r) a, in (Vector3 p, Vector3 h, float r) b) {
+			float x = Math.Max(0, Math.Abs(a.p.x - b.p.x) - a.h.x - b.h.x), y = Math.Max(0, Math.Abs(a.p.y - b.p.y) - a.h.y - b.h.y), r = a.r + b.r;
+			return x * x + y * y <= r * r;
+		}
+		static (Vector3, Vector3, float) Shape(Collider c) => (c.Middle, c.Half, c.Round);
+
+		internal static void Step(float dt) {
+			foreach (var g in Engine.Active())
+				foreach (var c in g.comps)
+					if (c is Rigidbody b) g.transform.position += b.velocity * dt;
+					else if (c is Rigidbody2D b2) g.transform.position += new Vector3(b2.velocity.x, b2.velocity.y, 0) * dt;
+			var all = Active();
+			var shapes = all.ConvertAll(Shape).ToArray();
+			var now = new HashSet<(Collider, Collider)>();
+			var enter = new List<(Collider, Collider)>();
+			for (int i = 0; i < all.Count; i++)
+				if (all[i].GetComponent<Rigidbody>())
+					for (int j = 0; j < all.Count; j++) {
+						Collider a = all[i], b = all[j];
+						if (!Touch(shapes[i], shapes[j]) || a.gameObject == b.gameObject || now.Contains((b, a))) continue;
+						now.Add((a, b));
+						if (!contacts.Contains((a, b)) && !contacts.Contains((b, a))) enter.Add((a, b));
+					}
+			contacts = now;
+			foreach (var (a, b) in enter) { Hit(a, b); Hit(b, a); }
+		}
+
+		static void Hit(Collider self, Collider other) {
+			if (!self.gameObject.activeInHierarchy) return;
+			foreach (var m in self.gameObject.comps.OfType<MonoBehaviour>().ToList())
+				if (self.isTrigger || other.isTrigger) Engine.Call(m, "OnTriggerEnter", other);
+				else Engine.Call(m, "OnCollisionEnter", new Collision(other));
+		}
+	}
+}

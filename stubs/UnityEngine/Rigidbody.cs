@@ -1,0 +1,13 @@
+// Stand-in for the engine's Rigidbody (UnityEngine): a body of mass 1 moved by its velocity each fixed step, no gravity.
+namespace UnityEngine {
+	public class Rigidbody : Component {
+		public Vector3 velocity;
+		public Vector3 position => transform.position;
+		public void AddForce(Vector3 force) => velocity += force * Time.fixedDeltaTime;
+		public void AddTorque(Vector3 torque) { }
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) {
+			var d = position - explosionPosition;
+			if (d.magnitude <= explosionRadius) AddForce(d.normalized * explosionForce);
+		}
+	}
+}
