@@ -5,6 +5,8 @@ using UnityEngine;
 public static partial class Scene
 {
 	static GameObject ball, top, bottom, left, right, inAppPane, gamePanel;
+	// The project's physics settings: the balls pass through each other.
+	const int BallLayer = 8;
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true, float x = 0, float y = 0, float z = 0)
 	{
@@ -100,6 +102,7 @@ public static partial class Scene
 
 	public static void Build()
 	{
+		Physics.IgnoreLayerCollision(BallLayer, BallLayer);
 		// The camera starts before SoundAnalyzer, whose first beat reaches CameraGlowChangerByBeat.
 		var cam = Obj("Main Camera", null, true, 0, 0, -10);
 		cam.tag = "MainCamera";
@@ -211,6 +214,7 @@ public static partial class Scene
 		bonusState.explosionPlusBallPrefab = Prefab(plus);
 		var mini = Obj("MiniBall");
 		mini.tag = "Miniball";
+		mini.layer = BallLayer;
 		var miniBall = mini.AddComponent<MiniBallBehaviour>();
 		mini.AddComponent<Rigidbody>();
 		Sphere(mini, 0.05f);

@@ -18,6 +18,7 @@ public static partial class Scene
 
 		// The ball; PlayerBehaviour drops it from the centre to the bottom border when the game panel shows.
 		ball = game.player = Obj("Ball", gamePanel, true, 0, -1.08f);
+		ball.layer = BallLayer;
 		var look = ball.AddComponent<BallCustomizationApplier>();
 		var player = ball.AddComponent<PlayerBehaviour>();
 		ball.AddComponent<Rigidbody>();

@@ -31,6 +31,7 @@ namespace UnityEngine {
 			foreach (var g in Live().ToList()) Kill(g);
 			objects.Clear(); starts.Clear(); cos.Clear(); invokes.Clear(); doomed.Clear(); resources.Clear();
 			Physics.contacts.Clear();
+			Physics.ignored.Clear();
 			Resources.Forget();
 			PlayerPrefs.prefs = null;
 			loaded = tap = tapNext = false;

@@ -8,6 +8,7 @@ namespace UnityEngine {
 		internal readonly List<Component> comps = new List<Component>();
 		internal bool prefab, self = true, dying;
 		public string tag = "Untagged";
+		public int layer;
 		public Transform transform { get; }
 
 		public GameObject(string name) {

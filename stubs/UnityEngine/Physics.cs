@@ -7,6 +7,10 @@ namespace UnityEngine {
 	public static class Physics {
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		internal static HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+		// The project's layer collision settings: pairs of layers whose objects pass through each other.
+		internal static HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+		public static void IgnoreLayerCollision(int layer1, int layer2) { ignored.Add((layer1, layer2)); ignored.Add((layer2, layer1)); }
 
 		static List<Collider> Active() {
 			var all = new List<Collider>();
@@ -37,7 +41,7 @@ namespace UnityEngine {
 				if (all[i].GetComponent<Rigidbody>())
 					for (int j = 0; j < all.Count; j++) {
 						Collider a = all[i], b = all[j];
-						if (!Touch(shapes[i], shapes[j]) || a.gameObject == b.gameObject || now.Contains((b, a))) continue;
+						if (!Touch(shapes[i], shapes[j]) || a.gameObject == b.gameObject || now.Contains((b, a)) || ignored.Contains((a.gameObject.layer, b.gameObject.layer))) continue;
 						now.Add((a, b));
 						if (!contacts.Contains((a, b)) && !contacts.Contains((b, a))) enter.Add((a, b));
 					}
