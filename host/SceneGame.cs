@@ -21,7 +21,8 @@ public static partial class Scene
 		ball.layer = BallLayer;
 		var look = ball.AddComponent<BallCustomizationApplier>();
 		var player = ball.AddComponent<PlayerBehaviour>();
-		ball.AddComponent<Rigidbody>();
+		// PlayerBehaviour keeps the ball on its borders itself.
+		ball.AddComponent<Rigidbody>().isKinematic = true;
 		look.BallCollider = Sphere(ball, 0.07f);
 		var sprite = look.BallSprite = custom.gameBallSprite = Add<UI2DSprite>("BallSprite", ball);
 		ball.AddComponent<RubberBall>().ballSprite = sprite.transform;

@@ -53,6 +53,7 @@ public static partial class Scene
 		Prefab(mark);
 
 		var main = menu.mainMenuPanel = Obj("MainMenuPanel");
+		Obj("MenuBackground", main).AddComponent<RotateByAxisInverted>();
 		LevelButton(main, "PlayButton", "Play", false, 0.3f);
 		LevelButton(main, "UserLevelsButton", "Player Levels", true, 0);
 		Button<MenuButtonText>("CustomizeButton", main, "Customize", -0.5f, -0.4f);

@@ -37,7 +37,7 @@ namespace UnityEngine {
 
 		// Builds the copy held back from messages (prefab) until every field is set.
 		static GameObject Copy(GameObject o, Transform parent, Dictionary<Object, Object> map) {
-			var n = new GameObject(o.name) { prefab = true, tag = o.tag, self = o.self };
+			var n = new GameObject(o.name) { prefab = true, tag = o.tag, layer = o.layer, self = o.self };
 			map[o] = n;
 			map[o.transform] = n.transform;
 			n.transform.Link(parent);

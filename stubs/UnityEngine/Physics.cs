@@ -34,6 +34,9 @@ namespace UnityEngine {
 					if (c is Rigidbody b) g.transform.position += b.velocity * dt;
 					else if (c is Rigidbody2D b2) g.transform.position += new Vector3(b2.velocity.x, b2.velocity.y, 0) * dt;
 			var all = Active();
+			foreach (var c in all)
+				if (!c.isTrigger && c.GetComponent<Rigidbody>() is Rigidbody body && !body.isKinematic)
+					foreach (var wall in all) if (!wall.isTrigger && !wall.GetComponent<Rigidbody>()) PushOut(c, body, wall);
 			var shapes = all.ConvertAll(Shape).ToArray();
 			var now = new HashSet<(Collider, Collider)>();
 			var enter = new List<(Collider, Collider)>();
@@ -47,6 +50,25 @@ namespace UnityEngine {
 					}
 			contacts = now;
 			foreach (var (a, b) in enter) { Hit(a, b); Hit(b, a); }
+		}
+
+		// Contact response: a body is pushed back out of a static collider along the shallower axis, and its velocity
+		// into it is lost; it stays just touching, so the contact lasts.
+		static void PushOut(Collider c, Rigidbody body, Collider wall) {
+			var (p, h, r) = Shape(c);
+			var (q, k, s) = Shape(wall);
+			float ox = h.x + k.x + r + s - Math.Abs(p.x - q.x), oy = h.y + k.y + r + s - Math.Abs(p.y - q.y);
+			if (ox <= 1e-4f || oy <= 1e-4f) return;
+			Vector3 move = Vector3.zero, v = body.velocity;
+			if (ox < oy) {
+				move.x = Math.Sign(p.x - q.x) * (ox - 1e-4f);
+				if (v.x * move.x < 0) v.x = 0;
+			} else {
+				move.y = Math.Sign(p.y - q.y) * (oy - 1e-4f);
+				if (v.y * move.y < 0) v.y = 0;
+			}
+			c.transform.position += move;
+			body.velocity = v;
 		}
 
 		static void Hit(Collider self, Collider other) {
