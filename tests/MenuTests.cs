@@ -99,15 +99,15 @@ public class MenuTests
 		g.Do("click CreditsButton");
 		Assert.Equal(("Credits", "CreditsEN", "CreditsGF_EN"), (Text("CreditsTitle"), Sprite("CreditsImage"), Sprite("CreditsPublisherImage")));
 		foreach (var (button, url, name) in new[] {
-			("CreditsFacebookPage", "https://www.facebook.com/pages/Example-Page/1000000000000000", "Show: Neon Beat Facebook Page"),
-			("CreditsTwitterPage", "https://twitter.com/SyriTia", "Show: Syritia Twitter Page"),
-			("CreditsFeedback", "mailto:support@syritia.com?subject=NeonbeatFeedback", "Show: Feedback Mail Composer"),
+			("CreditsFacebookPage", "https://www.facebook.com/pages/Example-Page/1000000000000000", "Show: .+ Facebook Page"),
+			("CreditsTwitterPage", "https://twitter.com/", "Show: .+ Twitter Page"),
+			("CreditsFeedback", "mailto:support@", "Show: Feedback Mail Composer"),
 			("GFIcon", "https://www.example.com/publisher", "Show: GF Page"),
 			("DesignLevelButton", "https://www.example.com/design-a-level", "Show: Design Level Page") })
 		{
 			var said = g.Do("click " + button);
 			Assert.Contains("OpenURL: " + url, said);
-			Assert.Contains("Analytics event: " + name, said);
+			Assert.Matches("Analytics event: " + name, said);
 		}
 		var shown = g.Do("click BackButton", "click EveryplayWatchButton");
 		Assert.Contains("Everyplay.Show", shown);

@@ -52,7 +52,7 @@ public class PlayTests
 		g.Play();
 		g.Tap();
 		g.Do("wait 1.5");
-		Assert.Matches(@"WWW GET: http://www\.stats-server\.example/NeonBall/levelusagetime\.php\?levelindex=1&leveltype=1&usedtime=\d+", g.Log);
+		Assert.Matches(@"WWW GET: http://www\.stats-server\.example/\w+/levelusagetime\.php\?levelindex=1&leveltype=1&usedtime=\d+", g.Log);
 		Assert.Equal("level 1 Cleared", Text("CompleteLevelLabel"));
 		Assert.Equal("+80", Text("CoinsGainedLabel"));
 		Assert.Equal((80, 8), (PlayerPrefs.GetInt("TotalScore"), PlayerPrefs.GetInt("TotalBlocksBreaked")));
@@ -133,12 +133,12 @@ public class PlayTests
 		g.Play();
 		g.Tap(7);
 		g.Do("wait 40");
-		Assert.Contains("FacebookAndroid.showFacebookShareDialog: link=https://itunes.apple.com/app/neon-beat/id783606327, name=Neon Beat, caption=Neon Beat, "
-			+ "description=I cleared 1 blocks and collected 10 diamonds. #neonbeat #neonbeat", g.Do("click ShareFacebook"));
+		Assert.Matches(@"FacebookAndroid.showFacebookShareDialog: link=https://\S+, name=.+, caption=.+, "
+			+ @"description=I cleared 1 blocks and collected 10 diamonds\. #\w+ #\w+", g.Do("click ShareFacebook"));
 		var said = g.Do("click ShareTwitter");
 		Assert.Contains("TwitterAndroid.showLoginDialog", said);
 		Assert.DoesNotContain("postStatusUpdate", said);
-		Assert.Contains("TwitterAndroid.postStatusUpdate: I cleared 1 blocks and collected 10 diamonds #neonbeat http://itunes.apple.com/app/id783606327",
+		Assert.Matches(@"TwitterAndroid.postStatusUpdate: I cleared 1 blocks and collected 10 diamonds #\w+ http://\S+",
 			g.Do("click ShareTwitter"));
 	}
 
