@@ -1,9 +1,8 @@
-// Stand-in for the NGUI interface kit's UIGrid: lays its active children out in a row, one cell apart.
+// Stand-in for the NGUI interface kit's UIGrid: lays its active children out in a row, 200 units apart.
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-    public float cellWidth = 200f;
     public bool repositionNow;
 
     void Update()
@@ -17,7 +16,7 @@ public class UIGrid : MonoBehaviour
         int i = 0;
         foreach (Transform child in transform)
         {
-            if (child.gameObject.activeInHierarchy) child.localPosition = new Vector3(cellWidth * i++, 0f, 0f);
+            if (child.gameObject.activeInHierarchy) child.localPosition = new Vector3(200f * i++, 0f, 0f);
         }
     }
 }
