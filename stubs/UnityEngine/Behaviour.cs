@@ -1,10 +1,5 @@
-// Stand-in for the engine's Behaviour (UnityEngine): a component that can be enabled and disabled.
+// Stand-in for the engine's Behaviour (UnityEngine): the base of the scripts (the scripts never disable one).
 namespace UnityEngine {
 	public class Behaviour : Component {
-		internal bool on = true;
-		public bool enabled {
-			get => on;
-			set { on = value; (this as MonoBehaviour)?.Sync(); }
-		}
 	}
 }

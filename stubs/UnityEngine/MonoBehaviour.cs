@@ -11,7 +11,7 @@ namespace UnityEngine {
 			if (!Engine.loaded || g is null || g.prefab || dead) return;
 			if (!g.activeInHierarchy) Engine.cos.ForEach(c => c.done |= c.owner == this);
 			else if (!awoken) { awoken = true; Engine.Call(this, "Awake"); }
-			bool now = awoken && on && g.activeInHierarchy;
+			bool now = awoken && g.activeInHierarchy;
 			if (now == isOn) return;
 			isOn = now;
 			if (!now) { Engine.Call(this, "OnDisable"); return; }

@@ -46,7 +46,6 @@ namespace UnityEngine {
 			n.transform.localScale = o.transform.localScale;
 			foreach (var c in o.comps.Where(c => c is not Transform)) {
 				var k = (Component)Activator.CreateInstance(c.GetType(), true);
-				if (c is Behaviour b) ((Behaviour)k).on = b.on;
 				n.Attach(k);
 				map[c] = k;
 			}

@@ -2,7 +2,6 @@
 namespace UnityEngine {
 	public class Renderer : Component {
 		Material mat;
-		public bool enabled = true;
 		public int sortingOrder;
 		public Material material {
 			get {
