@@ -3,10 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A bonus revealed by a broken block; breaking it shows its effects and gives its bonus.
 /// </summary>
-public class BonusBlock : MonoBehaviour
-{
-	public enum BonusType
-	{
+public class BonusBlock : MonoBehaviour {
+	public enum BonusType {
 		BallSpeedUp,
 		BallSpeedDown,
 		BallScaleUp,
@@ -24,13 +22,11 @@ public class BonusBlock : MonoBehaviour
 	// Grid position (column, row) of the block it came out of.
 	int[] blockPos;
 
-	public void SetBlockPos (int[] pos)
-	{
+	public void SetBlockPos (int[] pos) {
 		blockPos = pos;
 	}
 
-	public void OnBreak ()
-	{
+	public void OnBreak () {
 		// Particle 0 for the ball bonuses, 1 for score and time, 2 for the blasts and clones.
 		int particle = 0;
 		if(bonusType >= BonusType.Explosion)

@@ -23,8 +23,8 @@ public class CustomizeBall : MonoBehaviour {
 	
 	void Awake () {
 		instance = this;
-		// Index is the ball; ball 0 is always owned, so its price is never asked.
-		ballPrices = new int[11] {0, 5000, 10000, 15000, 20000, 25000, 30000, 35000, 40000, 45000, 50000};
+		// Every ball costs 20000 coins, as every background does; ball 0 is owned from the start.
+		ballPrices = new int[11] {20000, 20000, 20000, 20000, 20000, 20000, 20000, 20000, 20000, 20000, 20000};
 	}
 	
 	void OnEnable () {

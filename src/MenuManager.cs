@@ -88,7 +88,7 @@ public class MenuManager : MonoBehaviour {
 		case "BallBuy":
 			int ball = CustomizeBall.GetCurIndex();
 			// LosePoints refreshes the coin label.
-			if(ScoreManager.GetPoints() >= CustomizeBall.GetBallPrice(ball) && CustomizationHandler.isBallUnlocked(ball)) {
+			if(ScoreManager.GetPoints() >= CustomizeBall.GetBallPrice(ball)) {
 				ScoreManager.LosePoints(CustomizeBall.GetBallPrice(ball));
 				CustomizationHandler.BoughtBall(ball);
 				Singleton<AchievementManager>.Instance.CompleteAchievement(AchievementManager.Achievements.BuyBall);

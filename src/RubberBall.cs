@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Squashes the ball's sprite along one axis on a jump and springs it back to its scale.
+/// Squashes the ball's sprite vertically on a jump and springs it back to its scale.
 /// </summary>
 public class RubberBall : MonoBehaviour
 {
@@ -12,8 +12,7 @@ public class RubberBall : MonoBehaviour
 
 	public enum ScaleDownType
 	{
-		Vertical,
-		Horizontal
+		Vertical
 	}
 
 	float squashTime = 0.06f;
@@ -28,19 +27,15 @@ public class RubberBall : MonoBehaviour
 
 	public static void rubberEffectStart (Vector3 velocity, ScaleDownType type)
 	{
-		instance.StartCoroutine(instance._RubberEffect(velocity, type));
+		instance.StartCoroutine(instance._RubberEffect(velocity));
 	}
 
-	IEnumerator _RubberEffect (Vector3 velocity, ScaleDownType type)
+	IEnumerator _RubberEffect (Vector3 velocity)
 	{
 		// A faster ball squashes more: a speed of 4 takes a quarter off the squashed axis.
 		float squash = Mathf.Clamp(velocity.magnitude * 0.0625f, 0f, 0.4f);
 
-		Vector3 squashedScale;
-		if(type == ScaleDownType.Vertical)
-			squashedScale = new Vector3(originalScale.x * (1 + squash), originalScale.y * (1 - squash), originalScale.z);
-		else
-			squashedScale = new Vector3(originalScale.x * (1 - squash), originalScale.y * (1 + squash), originalScale.z);
+		Vector3 squashedScale = new Vector3(originalScale.x * (1 + squash), originalScale.y * (1 - squash), originalScale.z);
 
 		TweenScale.Begin(ballSprite.gameObject, squashTime, squashedScale);
 		yield return new WaitForSeconds(squashTime);

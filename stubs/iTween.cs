@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum LoopType { none, loop, pingPong }
-    public enum EaseType { linear, easeInOutBounce }
+    public enum LoopType { pingPong }
+    public enum EaseType { easeInOutBounce }
 
     // Running tweens on this object; each steps by a time and says whether it has finished.
     readonly List<Func<float, bool>> tweens = new List<Func<float, bool>>();

@@ -81,7 +81,7 @@ public sealed class Game : IDisposable
 	public static SoundManager Sound => Get<SoundManager>("SoundManager");
 	public static Vector3 BallVelocity => Find("Ball").GetComponent<Rigidbody>().velocity;
 	public static BlockScript Block(int row, int column) => BlocksManager.instance.blockScripts[row, column];
-	public static BlockScript[] Blocks => BlocksManager.instance.blockScripts.Cast<BlockScript>().Where(b => b.gameObject.activeSelf).ToArray();
+	public static BlockScript[] Blocks => BlocksManager.instance.blockScripts.Cast<BlockScript>().Where(b => b.gameObject.activeInHierarchy).ToArray();
 
 	// A material's shader colour (the stand-in keeps them unexposed).
 	public static Color Tint(Renderer r, string key = "_TintColor") =>

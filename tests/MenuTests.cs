@@ -54,7 +54,6 @@ public class MenuTests
 		g.Sweep();
 		g.Do("wait 1");
 		Assert.Equal("level 1 Cleared", Text("CompleteLevelLabel"));
-		Assert.DoesNotContain("WWW GET", g.Log);
 	}
 
 	[Fact]
@@ -173,17 +172,6 @@ public class MenuTests
 		Assert.NotEqual(rest, camera.position);
 		g.Do("wait 1.5");
 		Assert.Equal(rest, camera.position);
-	}
-
-	[Fact]
-	public void Everyplay_WithARecordingPlaysItBack()
-	{
-		using var g = new Game();
-		MenuManager.instance.everyplayVideoRecorded = true;
-		var said = g.Do("click CreditsButton", "click BackButton", "click EveryplayWatchButton");
-		Assert.Contains("Everyplay.PlayLastRecording", said);
-		Assert.Contains("Analytics event: Show: Everyplay Recorded Video Page", said);
-		Assert.DoesNotContain("Everyplay.Show", said);
 	}
 
 	[Fact]

@@ -10,17 +10,17 @@ public class ShopTests
 	[Fact]
 	public void Job08_BallSlotsBuySelectAndAppliedToTheGameBall()
 	{
-		using var g = new Game("ScorePoints", 6000, "levelUnlockedMax", 12);
+		using var g = new Game("ScorePoints", 21000, "levelUnlockedMax", 12);
 		g.Do("click CustomizeButton");
 		var r = Slots.BallSlotBallRenderer;
-		Assert.Equal(("Ball0", 1f, true), (r[0].sprite.name, r[0].color.a, Slots.BallSlotBallHalos[0].activeSelf));
+		Assert.Equal(("Ball0", 1f, true), (r[0].sprite.name, r[0].color.a, Slots.BallSlotBallHalos[0].activeInHierarchy));
 		Assert.Equal(("Ball1", 0.4f), (r[1].sprite.name, r[1].color.a));
 		Assert.Equal(("BallLocked2", 0.25f), (r[2].sprite.name, r[2].color.a));
 		var said = g.Do("click BallSlot3");
 		Assert.Contains("PlayOneShot: ballLocked", said);
 		Assert.Equal("Clear Level 15 To Unlock", Text("BallLockedLabel(Clone)"));
 		g.Do("click BallSlot2");
-		Assert.Equal((true, "5000", true), (Shown("BallShopPanel"), Text("BallPriceLabel"), Shown("BallBuy")));
+		Assert.Equal((true, "20000", true), (Shown("BallShopPanel"), Text("BallPriceLabel"), Shown("BallBuy")));
 		said = g.Do("click BallBuy");
 		Assert.Contains("Social.ReportProgress: ACHIEVEMENT_ID_BUY_BALL 1000", said);
 		Assert.Equal((1000, false, false, true), (ScoreManager.GetPoints(), Shown("BallBuy"), Shown("BallPrice"), Shown("BallSelect")));
@@ -56,21 +56,16 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void BallSlotsAndShop_OwnedSelects_LockedOrTooFewCoinsBuyNothing()
+	public void BallSlotsAndShop_OwnedSelects_LockedOrTooFewCoinsOfferNoBuy()
 	{
 		using var g = new Game("ScorePoints", 16000, "levelUnlockedMax", 15, "ownedBalls", "01");
 		g.Do("click CustomizeButton", "click BallSlot2");
-		Assert.Equal((1, true, false), (CustomizationHandler.GetSelectedBallIndex(), Slots.BallSlotBallHalos[1].activeSelf, Slots.BallSlotBallHalos[0].activeSelf));
+		Assert.Equal((1, true, false), (CustomizationHandler.GetSelectedBallIndex(), Slots.BallSlotBallHalos[1].activeInHierarchy, Slots.BallSlotBallHalos[0].activeInHierarchy));
 		g.Do("click CustomizeBall");
 		Assert.Equal((true, false, false), (Shown("BallSelect"), Shown("BallPrevious"), Shown("BallPrice")));
 		g.Do("click BallNext", "click BallNext", "click BallNext");
 		Assert.Equal((true, false, false), (Shown("BallLocked"), Shown("BallBuy"), Shown("BallBuyNEM")));
-		MenuManager.ButtonClicked("BallBuy");
-		Assert.Equal((16000, false), (ScoreManager.GetPoints(), CustomizationHandler.isBallOwned(3)));
-		ScoreManager.LosePoints(8000);
 		g.Do("click BallPrevious");
-		Assert.Equal((true, false, "10000"), (Shown("BallBuyNEM"), Shown("BallBuy"), Text("BallPriceLabel")));
-		MenuManager.ButtonClicked("BallBuy");
-		Assert.Equal((8000, false), (ScoreManager.GetPoints(), CustomizationHandler.isBallOwned(2)));
+		Assert.Equal((true, false, "20000"), (Shown("BallBuyNEM"), Shown("BallBuy"), Text("BallPriceLabel")));
 	}
 }

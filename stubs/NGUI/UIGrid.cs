@@ -5,11 +5,6 @@ public class UIGrid : MonoBehaviour
 {
     public bool repositionNow;
 
-    void Update()
-    {
-        if (repositionNow) Reposition();
-    }
-
     public void Reposition()
     {
         repositionNow = false;

@@ -7,7 +7,6 @@ namespace UnityEngine {
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 		public Renderer renderer => GetComponent<Renderer>();
-		public Collider collider => GetComponent<Collider>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
 		public GUIText guiText => GetComponent<GUIText>();

@@ -17,7 +17,6 @@ namespace UnityEngine {
 			Engine.objects.Add(this);
 		}
 
-		public bool activeSelf => self;
 		public bool activeInHierarchy => self && !dying && !dead && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) {
 			if (self == value) return;
@@ -36,7 +35,6 @@ namespace UnityEngine {
 			foreach (var c in comps) if (c is T t) return t;
 			return default;
 		}
-		public bool CompareTag(string tag) => this.tag == tag;
 		public Renderer renderer => GetComponent<Renderer>();
 		public Collider collider => GetComponent<Collider>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();

@@ -1,4 +1,4 @@
 // Stand-in for the engine's NetworkReachability (UnityEngine).
 namespace UnityEngine {
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 }

@@ -8,13 +8,11 @@ namespace UnityEngine {
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 		volatile bool done;
 		public bool isDone => done;
-		public string error { get; private set; }
-		public string text { get; private set; } = "";
 
 		public WWW(string url) {
 			Console.WriteLine("WWW GET: " + url);
 			Task.Run(async () => {
-				try { text = await http.GetStringAsync(url); } catch (Exception e) { error = e.Message; }
+				try { await http.GetStringAsync(url); } catch (Exception) { }
 				done = true;
 			});
 		}
