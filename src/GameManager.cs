@@ -192,8 +192,8 @@ public class GameManager : MonoBehaviour {
         // Completes only while playing, so a break during a level change or game over does not
         // save results twice.
         if (blockCount <= 0 && GameStateManager.GetGameState() == GameStateManager.State.playing) {
-            ScoreManager.AddNewBlocksBreakedToPP(GetBlockBreakedAtLevel(), false);
-            ScoreManager.AddTotalScoreToPP(GetCoinGainedAtLevel());
+            ScoreManager.AddNewBlocksBreakedToPP(GetBlockBreakedAtLevelCurrent(), false);
+            ScoreManager.AddTotalScoreToPP(GetCoinGainedAtLevelCurrent());
             _SendLevelTimeData();
             _CompleteLevel();
         }     

@@ -83,10 +83,15 @@ public class MenuTests
 	[Fact]
 	public void Job13_LeaderboardTotalsReportedAndShown()
 	{
-		using var g = new Game("TotalScore", 500, "TotalBlocksBreaked", 42);
-		Assert.Contains("Social.ReportScore: LEADERBOARD_ID_TOTAL_SCORE 500", g.Log);
-		Assert.Contains("Social.ReportScore: LEADERBOARD_ID_TOTAL_BLOCKS_BREAKED 42", g.Log);
-		var said = g.Do("click HighScores");
+		using var g = new Game();
+		g.Play();
+		g.Sweep();
+		g.Do("wait 1.5", "click NextButton", "wait 3.5");
+		g.Sweep();
+		var said = g.Do("wait 1.5") + g.Restart();
+		Assert.Contains("Social.ReportScore: LEADERBOARD_ID_TOTAL_SCORE 200", said);
+		Assert.Contains("Social.ReportScore: LEADERBOARD_ID_TOTAL_BLOCKS_BREAKED 20", said);
+		said = g.Do("click HighScores");
 		Assert.Contains("Social.ShowLeaderboardUI", said);
 		Assert.Contains("Analytics event: Show: High Scores", said);
 	}
