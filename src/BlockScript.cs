@@ -132,11 +132,13 @@ public abstract class BlockScript : MonoBehaviour {
 	}
 
 	protected void OnDisable(){		
-		// The block object is reused, so it is reset to its unscaled layout position and size on
-		// disable.
+		// The block object is reused, so it is reset to its unscaled layout position and size, with
+		// no bonus inside, on disable.
 		transform.position = originalPosition;
 		transform.localScale = originalScale;
 		StopShakeBlock();
+		haveBonusInside = false;
+		bonusInsideEffect.SetActive(false);
 	}
 
 
@@ -151,7 +153,7 @@ public abstract class BlockScript : MonoBehaviour {
 	}
 
 	void _StartBonusInsideEffect(){
-		if(gameObject.activeInHierarchy){
+		if(gameObject.activeInHierarchy && haveBonusInside){
 			bonusInsideEffect.SetActive(true);
 		}
 	}

@@ -325,28 +325,37 @@ public class PlayTests
 		Assert.InRange(GameManager.GetBlockLeft(), 5, 6);
 	}
 
-	[Fact]
-	public void HiddenBonus_NotOnLevel1_ComesOutOfItsBlockLater()
+	// Puts the blocks away and back (each rolls for a hidden bonus again) until one of them shows one.
+	static BlockScript Roll(Game g, int rounds, params BlockScript[] blocks)
 	{
-		// Each activation of a block rolls for a hidden bonus again.
-		static void Roll(BlockScript b) { for (int i = 0; i < 400; i++) { b.gameObject.SetActive(false); b.gameObject.SetActive(true); } }
+		GameTimeManager.ShouldCountDown(false);
+		BlockScript shown = null;
+		for (int i = 0; i < rounds && shown == null; i++)
+		{
+			foreach (var b in blocks) { b.gameObject.SetActive(false); b.gameObject.SetActive(true); }
+			g.Do("wait 1.05");
+			shown = blocks.FirstOrDefault(b => b.bonusInsideEffect.activeInHierarchy);
+		}
+		return shown;
+	}
+
+	[Fact]
+	public void HiddenBonus_ComesOutOfItsBlockLater_NoneOnLevel1_NotKeptByABlockPutAway()
+	{
 		using var g = new Game("levelUnlockedMax", 1);
-		g.Play();
-		Roll(Block(6, 9));
-		g.Do("wait 1.1");
-		Assert.False(Block(6, 9).bonusInsideEffect.activeInHierarchy);
-		g.Do("click PauseButton", "click MainMenuButton");
 		g.Play("Level2");
-		var b = Block(5, 9);
-		Roll(b);
-		g.Do("wait 1.1");
-		Assert.True(b.bonusInsideEffect.activeInHierarchy);
+		var b = Roll(g, 100, Blocks);
 		b.OnBreak(Vector3.zero);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Bonus"));
 		g.Do("wait 0.3");
 		var bonus = Assert.Single(GameObject.FindGameObjectsWithTag("Bonus"));
 		Assert.Equal(b.transform.position, bonus.transform.position);
 		Assert.Contains(bonus.GetComponent<BonusBlock>().bonusType, new[] { BonusBlock.BonusType.BonusTime, BonusBlock.BonusType.BonusScore });
+		// A block that level 1 uses too is left holding a bonus.
+		Assert.NotNull(Roll(g, 200, Block(6, 10), Block(6, 11), Block(7, 10), Block(7, 11)));
+		g.Do("click PauseButton", "click MainMenuButton");
+		g.Play();
+		Assert.Null(Roll(g, 20, Blocks));
 	}
 
 	[Fact]
