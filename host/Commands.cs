@@ -1,6 +1,7 @@
 // The start's typed commands: click NAME, tap, wait SECONDS, tilt X, show, quit.
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public static class Commands
@@ -65,8 +66,15 @@ public static class Commands
 		string shown = timeLabel.text;
 		int time = GameTimeManager.GetTimeLeftForLevel();
 		timeLabel.text = shown;
+		Transform menuBackground = Engine.Objects.First(go => go.name == "MenuBackground").transform;
+		float glow = GameObject.Find("Main Camera").GetComponent<FastBloom>().intensity, pitch = GameObject.Find("SoundManager").GetComponent<SoundManager>().bass.pitch;
+		Console.WriteLine(FormattableString.Invariant(
+			$"screen: background={Turn(MenuManager.instance.gameBackground.transform)} menuBackground={Turn(menuBackground)} glow={glow:0.##} pitch={pitch:0.##}"));
 		Console.WriteLine("state=" + GameStateManager.GetGameState() + " level=" + (GameLevelManager.GetCurrentLevelIndex() + 1)
 			+ " coins=" + ScoreManager.GetPoints() + " blocks=" + GameManager.GetBlockLeft()
 			+ " time=" + time + " sweepers=" + SweeperManager.SweeperAmount());
 	}
+
+	// A turn about z in whole degrees.
+	static int Turn(Transform t) => (int)Math.Round(2 * Math.Atan2(t.localRotation.z, t.localRotation.w) * 180 / Math.PI);
 }

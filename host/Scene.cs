@@ -62,9 +62,9 @@ public static partial class Scene
 	static Sprite[] Sprites(string name, int count) => Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
 	static Material Mat(string name) => new Material { name = name };
 
-	static Renderer Rend(string name, GameObject parent)
+	static Renderer Rend(string name, GameObject parent, bool active = true)
 	{
-		var r = Add<Renderer>(name, parent);
+		var r = Add<Renderer>(name, parent, active);
 		r.material = Mat(name);
 		return r;
 	}
@@ -208,6 +208,7 @@ public static partial class Scene
 		}).ToArray();
 
 		var plus = Obj("ExplosionPlusBall");
+		plus.layer = BallLayer;
 		plus.AddComponent<ExplosionPlusBall>();
 		plus.AddComponent<Rigidbody>();
 		Sphere(plus, 0.05f, true);

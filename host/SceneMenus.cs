@@ -105,7 +105,7 @@ public static partial class Scene
 			return slot.gameObject;
 		}).ToArray();
 		slots.BallSlotBallRenderer = slots.BallSlotBalls.Select(b => b.AddComponent<SpriteRenderer>()).ToArray();
-		slots.BallSlotBallHalos = slots.BallSlotBalls.Select(b => Rend("Halo", b).gameObject).ToArray();
+		slots.BallSlotBallHalos = slots.BallSlotBalls.Select(b => Rend("Halo", b, false).gameObject).ToArray();
 		Button<MenuButtonText>("CustomizeBall", customize, "Balls", -0.5f, -0.5f);
 		Button<MenuButtonText>("CustomizeBackground", customize, "Backgrounds", 0.5f, -0.5f);
 		Button<MenuButtonText>("BackButton", customize, "Back", -1.2f, -0.9f);

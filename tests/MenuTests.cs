@@ -119,16 +119,21 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job16_AdFrequenciesFromTheServerKeptAcrossRestart()
+	public void Job16_AdFrequenciesFromTheServerSaved_OfflineTheSavedOnesKept()
 	{
-		using var g = new Game();
+		using var g = new Game(null, true);
 		var parse = Singleton<ParseManager>.Instance;
 		for (int i = 0; i < 500 && (parse.GameOverInterstFrequency, parse.LevelCompleteInterstFrequency) != (3, 4); i++) Thread.Sleep(10);
-		Assert.Equal((3, 4), (parse.GameOverInterstFrequency, parse.LevelCompleteInterstFrequency));
-		g.Restart();
+		g.Do("quit");
 		Assert.Equal((3, 4), (PlayerPrefs.GetInt("GameOverInterstFrequency"), PlayerPrefs.GetInt("LevelCompleteInterstFrequency")));
-		parse = Singleton<ParseManager>.Instance;
-		Assert.Equal((3, 4), (parse.GameOverInterstFrequency, parse.LevelCompleteInterstFrequency));
+		PlayerPrefs.SetInt("GameOverInterstFrequency", 8);
+		PlayerPrefs.SetInt("LevelCompleteInterstFrequency", 10);
+		PlayerPrefs.Save();
+		System.Environment.SetEnvironmentVariable("GAME_NETWORK", "NotReachable");
+		Program.Start();
+		Thread.Sleep(300);
+		g.Do("quit");
+		Assert.Equal((8, 10), (PlayerPrefs.GetInt("GameOverInterstFrequency"), PlayerPrefs.GetInt("LevelCompleteInterstFrequency")));
 	}
 
 	[Fact]

@@ -14,11 +14,11 @@ public class PlayTests
 		BonusStateManager.GiveBonus(type, place, new int[2]);
 	}
 
-	// A bonus put in the ball's way, which the ball hits at the next step.
+	// A bonus put in the ball's way, just ahead of it, which the ball hits at the next step.
 	static GameObject BonusAtBall(Game g, BonusBlock.BonusType type)
 	{
 		var bonus = (GameObject)Object.Instantiate(BonusBlocksManager.instance.BonusBlocks.First(b => b.GetComponent<BonusBlock>().bonusType == type),
-			Find("Ball").transform.position, Quaternion.identity);
+			Find("Ball").transform.position + BallVelocity * 0.03f, Quaternion.identity);
 		g.Do("wait 0.04");
 		return bonus;
 	}
@@ -181,15 +181,13 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job19_TiltTurnsTheBackground()
+	public void Job19_TiltTurnsTheBackgrounds_ShowReadsThemOut()
 	{
 		using var g = new Game();
+		Assert.Matches(@"screen: background=0 menuBackground=(225|-135) glow=[\d.]+ pitch=1\n", g.Do("tilt 0.5", "wait 0.1", "show"));
 		g.Play();
-		var background = Find("Background").transform;
-		g.Do("tilt 0.5", "wait 2");
-		Assert.Equal(Quaternion.Euler(0, 0, 45).z, background.localRotation.z, 3);
-		g.Do("tilt -3", "wait 2");
-		Assert.Equal(Quaternion.Euler(0, 0, -90).z, background.localRotation.z, 3);
+		Assert.Contains("screen: background=45 ", g.Do("show"));
+		Assert.Contains("screen: background=-90 ", g.Do("tilt -3", "wait 2", "show"));
 	}
 
 	[Fact]
@@ -301,9 +299,13 @@ public class PlayTests
 		Give(BonusBlock.BonusType.Explosion, Block(6, 9).transform.position);
 		Assert.Equal(new[] { 11, 12 }, Blocks.Select(b => b.getBlockIndex()[0]).Distinct().OrderBy(c => c));
 		Assert.Equal(4, GameManager.GetBlockLeft());
-		Give(BonusBlock.BonusType.ExplosionPlus, Block(6, 9).transform.position);
+		// A Lightning picked up under one column of blocks clears it.
+		var at = Find("Ball").transform;
+		for (int i = 0; i < 500 && !(at.position.y < 0 && at.position.x > 0.09f && at.position.x < 0.19f); i++) g.Do("wait 0.02");
+		BonusAtBall(g, BonusBlock.BonusType.ExplosionPlus);
 		g.Do("wait 1");
-		Assert.Equal(new[] { 7 }, Blocks.Select(b => b.getBlockIndex()[1]).Distinct());
+		Assert.Equal(2, GameManager.GetBlockLeft());
+		Assert.Single(Blocks.Select(b => b.getBlockIndex()[0]).Distinct());
 		g.Sweep();
 		g.Do("wait 1.5");
 		Give(BonusBlock.BonusType.MultiBall, Vector3.zero);

@@ -14,6 +14,7 @@ public class ShopTests
 		g.Do("click CustomizeButton");
 		var r = Slots.BallSlotBallRenderer;
 		Assert.Equal(("Ball0", 1f, true), (r[0].sprite.name, r[0].color.a, Slots.BallSlotBallHalos[0].activeInHierarchy));
+		Assert.Single(Slots.BallSlotBallHalos, h => h.activeInHierarchy);
 		Assert.Equal(("Ball1", 0.4f), (r[1].sprite.name, r[1].color.a));
 		Assert.Equal(("BallLocked2", 0.25f), (r[2].sprite.name, r[2].color.a));
 		var said = g.Do("click BallSlot3");
