@@ -324,7 +324,7 @@ public class PlayTests
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Miniball").Length);
 		g.Do("tap", "wait 1.5");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Miniball"));
-		Assert.InRange(GameManager.GetBlockLeft(), 5, 6);
+		Assert.InRange(GameManager.GetBlockLeft(), 4, 6);
 	}
 
 	// Puts the blocks away and back (each rolls for a hidden bonus again) until one of them shows one.

@@ -53,11 +53,13 @@ namespace UnityEngine {
 		}
 
 		// Contact response: a body is pushed back out of a static collider along the shallower axis, and its velocity
-		// into it is lost; it stays just touching, so the contact lasts.
+		// into it is lost; it stays just touching (rounded shapes, as Touch), so the contact lasts.
 		static void PushOut(Collider c, Rigidbody body, Collider wall) {
 			var (p, h, r) = Shape(c);
 			var (q, k, s) = Shape(wall);
-			float ox = h.x + k.x + r + s - Math.Abs(p.x - q.x), oy = h.y + k.y + r + s - Math.Abs(p.y - q.y);
+			float dx = Math.Abs(p.x - q.x), dy = Math.Abs(p.y - q.y), gx = Math.Max(0, dx - h.x - k.x), gy = Math.Max(0, dy - h.y - k.y), rr = (r + s) * (r + s);
+			if (gx * gx + gy * gy > rr) return;
+			float ox = h.x + k.x + MathF.Sqrt(rr - gy * gy) - dx, oy = h.y + k.y + MathF.Sqrt(rr - gx * gx) - dy;
 			if (ox <= 1e-4f || oy <= 1e-4f) return;
 			Vector3 move = Vector3.zero, v = body.velocity;
 			if (ox < oy) {
