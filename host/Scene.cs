@@ -187,7 +187,7 @@ public static partial class Scene
 		effects.blockBreakEffectPrefabs = Prefabs<BlockBreakEffect>("BlockBreakEffect", 3);
 		effects.coinText5Prefab = TextPrefab<CoinText>("CoinText5", "+5");
 		effects.coinText10Prefab = TextPrefab<CoinText>("CoinText10", "+10");
-		effects.blockBreakHaloPrefabs = Prefabs<BlockBreakHaloEffect>("BlockBreakHalo", 2);
+		effects.blockBreakHaloPrefabs = Prefabs<BlockBreakHaloEffect>("BlockBreakHalo", 3);
 		effects.bonusHaloPrefabs = Prefabs<BlockBreakHaloEffect>("BonusHalo", 10);
 		effects.bonusBreakParticlePrefabs = Prefabs<BlockBreakEffect>("BonusBreakParticle", 3);
 		// Indexed by BonusBlock.BonusType.

@@ -13,10 +13,6 @@ public class BlockAlive : MonoBehaviour {
     float tweenTime = 0.2f;
     GameObject gameObjectCurrent;
 
-    /// <summary>
-    /// Start runs after the first OnEnable, so this low-grade check only matters until the next
-    /// enable, which sets isActive back to true.
-    /// </summary>
     void Start () {
         isActive = !BlocksManager.IsDeviceLowGrade();
         gameObjectCurrent = this.gameObject;
@@ -29,8 +25,8 @@ public class BlockAlive : MonoBehaviour {
     /// </summary>
     void OnEnable()
     {
-        isActive = true;
-        StartCoroutine(blockMovements());
+        isActive = !BlocksManager.IsDeviceLowGrade();
+        StartCoroutine("blockMovements");
     }
 
     void OnDisable()

@@ -7,6 +7,7 @@ public class BlockHaloEffect : MonoBehaviour {
 
 	void OnEnable () 
     {
+        CancelInvoke ();
         Invoke ("_DisableSelf", 0.5f);
 	}
 	

@@ -114,8 +114,7 @@ public abstract class BlockScript : MonoBehaviour {
 				ScoreManager.GainPoints(5);				
 				BlockBreakEffectsHandler.SetParticle(2, transform.position);				
 				_UpdateMaterial();				
-				// Halo index 0 here but 1 for a yellow hit.
-				BlockBreakEffectsHandler.SetHalo(0, transform.position);			
+				BlockBreakEffectsHandler.SetHalo(2, transform.position);			
 			}		
 		}	
 	}
@@ -229,8 +228,6 @@ public abstract class BlockScript : MonoBehaviour {
 	}
 
 	public void StopShakeBlock(){
-		// StopCoroutine by name does not stop a coroutine started with the IEnumerator overload,
-		// as in ShakeBlock.
 		StopCoroutine("ShakeStart");
 		transform.position = tweenOriginalPos;
 		isShaking = false;
@@ -240,7 +237,7 @@ public abstract class BlockScript : MonoBehaviour {
 		isShaking = true;
 		shake_intensity = intensity;
 		shake_decay = 0.0004f;
-		StartCoroutine(ShakeStart());
+		StartCoroutine("ShakeStart");
 	}
 
 	IEnumerator ShakeStart(){

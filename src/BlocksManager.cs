@@ -128,14 +128,13 @@ public class BlocksManager : MonoBehaviour {
 	}
 
 	void _BonusExplosionPlus(int[] bonusBlockPos){
-		// Breaks each active block in the bonus column, then each in the bonus row. The loops stop
-		// at rows - 1 and columns - 1.
-		for(int i = 0; i < rows - 1; i++){
+		// Breaks each active block in the bonus column, then each in the bonus row.
+		for(int i = 0; i < rows; i++){
 			if(blocks[i, bonusBlockPos[0]].activeInHierarchy){
 				blockScripts[i, bonusBlockPos[0]].OnBreak(transform.position);
 			}
 		}
-		for(int j = 0; j < columns - 1; j++){
+		for(int j = 0; j < columns; j++){
 			if(blocks[bonusBlockPos[1], j].activeInHierarchy){
 				blockScripts[bonusBlockPos[1], j].OnBreak(transform.position);
 			}

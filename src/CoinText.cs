@@ -29,8 +29,8 @@ public class CoinText : MonoBehaviour {
 
 	public void DisableSelf(){
 		iTween.Stop(gameObject);
-		// Restores full scale because Awake runs only once per pooled object.
-		transform.localScale = scaleOriginal;
+		// Back to tiny for the next use, because Awake runs only once per pooled object.
+		transform.localScale = Vector3.one * 0.01f;
 		gameObject.SetActive (false);
 	}
 }

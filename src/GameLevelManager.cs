@@ -468,10 +468,10 @@ public partial class GameLevelManager : MonoBehaviour
         {
             return userLevels[index];
         } 
-        else if (index <= userLevelCount)
+        else if (index < levelCount)
         {
 
-            if (index <= userLevelUnlockedMax)
+            if (index <= levelUnlockedMax)
             {
                 return levels[index];
             }

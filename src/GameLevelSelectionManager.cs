@@ -50,7 +50,7 @@ public class GameLevelSelectionManager : MonoBehaviour {
         chapterMax = Mathf.CeilToInt(4);
 
         // create marks
-        marks = new SpriteRenderer[chapterMax + 1];
+        marks = marks ?? new SpriteRenderer[chapterMax + 1];
         _CreateMarks();
 
         // Read on every enable, so levels unlocked since the last visit show up when the menu

@@ -42,7 +42,7 @@ public class GameLevelSelectionManagerUser : MonoBehaviour
         chapterMax = Mathf.CeilToInt(10.6666666667f);
         
         // create marks
-        marks = new SpriteRenderer[chapterMax + 1];
+        marks = marks ?? new SpriteRenderer[chapterMax + 1];
         _CreateMarks();
 
         // Fetched here but never read below; the slots are gated by whether a user level exists

@@ -14,22 +14,18 @@ public class MenuBlockAlive : MonoBehaviour {
 	private GameObject gameObjectCurrent;
 
 	void Start () {
-		// OnEnable runs before Start and already set isActive to true. Here it is cleared on
-		// low-grade devices, ending the loop after its current cycle.
 		isActive = !BlocksManager.IsDeviceLowGrade();
 		gameObjectCurrent = gameObject;
 		scaleFactor = new Vector3(1f, 0f, 1f);
 	}
 
     void OnEnable(){
-    	isActive = true;
-    	StartCoroutine(blockMovements());
+    	isActive = !BlocksManager.IsDeviceLowGrade();
+    	StartCoroutine("blockMovements");
     }
 
     void OnDisable(){
     	isActive = false;
-        // A name-based stop does not end the IEnumerator-started coroutine. Deactivation itself
-        // halts it.
         StopCoroutine("blockMovements");
 	}
 

@@ -73,7 +73,7 @@ public class ScoreManager : MonoBehaviour {
 	public static void SaveNewScoreToPP()
 	{
 		instance._SaveScoreToPP(instance.scorePoint);
-		instance._SaveTotalScore(instance.scorePoint);
+		instance._SaveTotalScore(instance.totalScore);
 	}
 
 	public static void AddTotalScoreToPP(int amountToAdd)

@@ -115,8 +115,6 @@ public class SoundAnalyzer : MonoBehaviour {
     }
     private void _DisableSlowMo()
     {
-        // Stopping by name only affects coroutines started by name, and SlowMoEffect is started by
-        // reference.
         instance.StopCoroutine("SlowMoEffect");
         isInSlowMo = false;
         slowMoActive = false;
@@ -136,7 +134,7 @@ public class SoundAnalyzer : MonoBehaviour {
         // waits another seven seconds.
         if (!slowMoActive)
         {
-            StartCoroutine(SlowMoEffect());
+            StartCoroutine("SlowMoEffect");
         }
         else
         {

@@ -176,8 +176,7 @@ public class SoundManager : MonoBehaviour
     {
 
         playedCountSongForLevel++;
-        // The set changes on calls 0, 5, 9, 13 and so on, because the counter is reset to 1 rather
-        // than 0.
+        // The set changes on the first call and then on every fifth.
         if (playedCountSongForLevel % 5 == 0)
         {
             // Loops until the set differs from the last one. The first time, both are 0, so set 0
@@ -188,7 +187,7 @@ public class SoundManager : MonoBehaviour
             }
 
             soundSetLastPlayed = playSet;
-            playedCountSongForLevel = 1;
+            playedCountSongForLevel = 0;
         }
 
         bass.clip = bassAudios[playSet];
@@ -228,14 +227,12 @@ public class SoundManager : MonoBehaviour
     {
         _SetPitches(1);
         isSlowMoActive = false;
-        // Stopping by name does not affect _SlowMoEffect, which SlowMoEffect starts by reference,
-        // so a running ramp keeps going.
         StopCoroutine("_SlowMoEffect");
     }
 
     public static void SlowMoEffect(bool isActive)
     {
-        instance.StartCoroutine(instance._SlowMoEffect(isActive));
+        instance.StartCoroutine("_SlowMoEffect", isActive);
     }
     IEnumerator _SlowMoEffect(bool activate)
     {

@@ -33,7 +33,7 @@ public class ToggleShakeButton : MonoBehaviour
 
     void OnClick()
     {
-        // The flip is not saved, so it is lost on restart unless saved elsewhere.
+        // CameraActions.ChangeShakeState saves the flip.
         shouldShake = !shouldShake;
         _HandleShakeToggle();
     }

@@ -19,8 +19,6 @@ public class TutorialScript : MonoBehaviour {
     void Awake()
     {
         instance = this;
-        // The shown flags are read once in Awake and never updated here, so within one session the
-        // tutorial can be shown again.
         tutLevel1Showed = CryptoPlayerPrefsX.GetBool(tutLevel1, false);
         tutLevel2Showed = CryptoPlayerPrefsX.GetBool(tutLevel2, false);
 
@@ -49,12 +47,14 @@ public class TutorialScript : MonoBehaviour {
                 // The flag is saved before the screen is shown, so closing the app early still
                 // counts as shown.
                 CryptoPlayerPrefsX.SetBool(tutLevel1, true);
+                tutLevel1Showed = true;
                 tutorialScreen.SetActive(true);
                 tutorialTextToShow.SetActive(true);
             }
             if (level == 1 && !tutLevel2Showed)
             {
                 CryptoPlayerPrefsX.SetBool(tutLevel2, true);
+                tutLevel2Showed = true;
                 tutorialScreen.SetActive(true);
                 tutorialTextToShow.SetActive(true);
             }

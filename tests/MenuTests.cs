@@ -34,6 +34,8 @@ public class MenuTests
 		Assert.Equal((-1, "LevelLocked"), (Slot("Level3").levelIndex, Slot("Level3").levelSprite.sprite.name));
 		g.Do("click Level3", "wait 1");
 		Assert.Equal((true, false), (Shown("LevelSelectionPanel"), Shown("GamePanel")));
+		g.Do("click BackButton", "click PlayButton");
+		Assert.Equal(5, Find("LevelSelectionManager").transform.Cast<Transform>().Count());
 		g.Do("click NextChapter", "click NextChapter", "click NextChapter");
 		Assert.False(Shown("NextChapter"));
 		g.Do("click PreviousChapter", "click PreviousChapter", "click PreviousChapter", "click Level2", "wait 3.5");
@@ -83,7 +85,7 @@ public class MenuTests
 	[Fact]
 	public void Job13_LeaderboardTotalsReportedAndShown()
 	{
-		using var g = new Game();
+		using var g = new Game("ScorePoints", 5000);
 		g.Play();
 		g.Sweep();
 		g.Do("wait 1.5", "click NextButton", "wait 3.5");
@@ -162,6 +164,8 @@ public class MenuTests
 		Assert.Equal((-1, "LevelLocked"), (Slot("UserLevel9").levelIndex, Slot("UserLevel9").levelSprite.sprite.name));
 		Assert.DoesNotContain("PLAY_USER_LEVEL", g.Do("click UserLevel9", "wait 1"));
 		Assert.Equal((true, false), (Shown("UserLevelSelectionPanel"), Shown("GamePanel")));
+		g.Do("click BackButton", "click UserLevelsButton");
+		Assert.Equal(12, Find("UserLevelSelectionManager").transform.Cast<Transform>().Count());
 	}
 
 	[Fact]

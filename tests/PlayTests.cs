@@ -178,6 +178,15 @@ public class PlayTests
 		Assert.All(new[] { Sound.bass, Sound.arpeggio, Sound.beat }, s => Assert.Equal(1f, s.pitch));
 		g.Do("wait 1");
 		Assert.Equal(4, Ticks(g, 4));
+		// Ended early (as a new level does) and taken again: the old ramp and timer are stopped.
+		Give(BonusBlock.BonusType.BonusTime, Vector3.zero);
+		g.Do("wait 0.3");
+		SoundAnalyzer.DisableSlowMo();
+		g.Do("wait 1.5");
+		Assert.All(new[] { Sound.bass, Sound.arpeggio, Sound.beat }, s => Assert.Equal(1f, s.pitch));
+		Give(BonusBlock.BonusType.BonusTime, Vector3.zero);
+		g.Do("wait 5.7");
+		Assert.True(Shown("BonusTimeEffect"));
 	}
 
 	[Fact]
@@ -399,9 +408,13 @@ public class PlayTests
 	public void LevelIndex_ClampedToUnlocked_LastLevelStays_Level15Achievement()
 	{
 		using (var g = new Game("level", 10, "levelUnlockedMax", 3))
+		{
 			Assert.Equal(3, GameLevelManager.GetCurrentLevelIndex());
+			Assert.Same(GameLevelManager.GetLevelWithIndex(3), GameLevelManager.GetLevelWithIndex(10));
+		}
 		using (var g = new Game("levelUnlockedMax", 59))
 		{
+			Assert.Same(GameLevelManager.GetLevelWithIndex(59), GameLevelManager.GetLevelWithIndex(70));
 			g.Do("click PlayButton", "click NextChapter", "click NextChapter", "click NextChapter", "click NextChapter");
 			var said = g.Play("Level12", null);
 			Assert.Contains("ACHIEVEMENT_ID_REACH_LEVEL_15", said);

@@ -20,7 +20,8 @@ namespace UnityEngine {
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Run(routine, null);
-		public Coroutine StartCoroutine(string methodName) => Run((IEnumerator)Engine.Method(GetType(), methodName)?.Invoke(this, null), methodName);
+		public Coroutine StartCoroutine(string methodName, object value = null) =>
+			Run((IEnumerator)Engine.Method(GetType(), methodName)?.Invoke(this, value is null ? null : new[] { value }), methodName);
 		Coroutine Run(IEnumerator routine, string methodName) {
 			if (routine is null) return null;
 			if (!gameObject.activeInHierarchy) {
