@@ -6,7 +6,7 @@ public class GameAchievement : MonoBehaviour {
 	
 	private int achievementIndex;
 	private string achievementID;
-	private string achievemtnPPString;
+	private string achievementPPString;
 	
 	/// <summary>
 	/// Loads the saved completion state at construction, before any report.
@@ -15,13 +15,13 @@ public class GameAchievement : MonoBehaviour {
 		achievementIndex = index;
 
 		achievementID = AchievementManager.AchievementIDs[achievementIndex];
-		achievemtnPPString = AchievementManager.AchievementStrings[achievementIndex];
+		achievementPPString = AchievementManager.AchievementStrings[achievementIndex];
 
 		_CheckStatus ();
 	}
 
 	private void _CheckStatus(){
-		isCompleted = CryptoPlayerPrefsX.GetBool (achievemtnPPString, false);
+		isCompleted = CryptoPlayerPrefsX.GetBool (achievementPPString, false);
 	}
 
 	/// <summary>
@@ -30,7 +30,7 @@ public class GameAchievement : MonoBehaviour {
 	public void CompleteAchievement(){
 		Social.ReportProgress (achievementID, 1000.0, (bool success) => {
 			if(success){
-				CryptoPlayerPrefsX.SetBool(achievemtnPPString, true);
+				CryptoPlayerPrefsX.SetBool(achievementPPString, true);
 				_CheckStatus();
 			}
 		});

@@ -6,7 +6,7 @@ using System.Collections;
 // OnClick functionality for all of the buttons and does different actions
 // depending on the value of the index.
 public class GameLevelSelect : MonoBehaviour {
-	// index of level which corresponds to global index coinGained game levels table
+	// index of level which corresponds to the global index in the game levels table
     public int levelIndex;
     public SpriteRenderer levelSprite;
 

@@ -67,7 +67,7 @@ public class MiniBallBehaviour : MonoBehaviour
 	/// Counts down after a jump; while above zero the reference-point border check is skipped so
 	/// the ball can leave the border it jumped from.
 	/// </summary>
-	float tempTimeForJump;
+	float jumpTimeLeft;
 
 	Vector3 velocityVector;
 	Vector3[] platformPosition = new Vector3[4];
@@ -122,10 +122,10 @@ public class MiniBallBehaviour : MonoBehaviour
 	
 	void FixedUpdate ()
 	{
-		if (tempTimeForJump <= 0)
+		if (jumpTimeLeft <= 0)
 			_CheckForBorderCollisions();
 		else
-			tempTimeForJump -= Time.deltaTime;
+			jumpTimeLeft -= Time.deltaTime;
 
 		if (playerState == State.Jumped)
 			_CheckForPlayerPositionMiddle();
@@ -133,7 +133,7 @@ public class MiniBallBehaviour : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Space) || Input.touchCount == 1)
 			if(playerState == State.TouchedGround && GameStateManager.GetGameState() == GameStateManager.State.playing && ballJumpStart < Time.time)
 			{
-				tempTimeForJump = timeForJump;
+				jumpTimeLeft = timeForJump;
 				Jump();
 			}
 	}
@@ -189,14 +189,10 @@ public class MiniBallBehaviour : MonoBehaviour
 
 	void OnCollisionEnter (Collision c)
 	{
-		bool tempStatement = false;
-
 		hasCollidedWithBlock = false;
 		TextureRotator.SetOffsetAngleZ(0f);
 
-		tempStatement = c.transform.CompareTag("Platform");
-
-		if(tempStatement)
+		if(c.transform.CompareTag("Platform"))
 		{
 			returned = true;
 
@@ -302,14 +298,14 @@ public class MiniBallBehaviour : MonoBehaviour
 		// velocityOnJump 4 the velocity is (-2.4, -3.2).
 		angleRadianToCenter = Mathf.Atan2(transformCurrent.position.y, transformCurrent.position.x);
 
-		Vector3 tempVector = new Vector3(Mathf.Cos(angleRadianToCenter) * -velocityOnJump,
-		                                 Mathf.Sin(angleRadianToCenter) * -velocityOnJump, 
-		                                 transformCurrent.position.z);
+		Vector3 jumpVelocity = new Vector3(Mathf.Cos(angleRadianToCenter) * -velocityOnJump,
+		                                   Mathf.Sin(angleRadianToCenter) * -velocityOnJump, 
+		                                   transformCurrent.position.z);
 
-		velocityVector = tempVector;
+		velocityVector = jumpVelocity;
 
 		_ApplyAccerelationForce();
-		RubberBall.rubberEffectStart (tempVector, RubberBall.ScaleDownType.Vertical);
+		RubberBall.rubberEffectStart (jumpVelocity, RubberBall.ScaleDownType.Vertical);
 	}
 
 	public static void ApplyAccerelationForce()
@@ -326,13 +322,12 @@ public class MiniBallBehaviour : MonoBehaviour
 	{
 		Vector3 pos = transformCurrent.position;
 
-		bool tempStatement;
 		// The centre zone is a 0.3 by 0.3 square around the origin.
-		tempStatement = (pos.x >= - 0.15f && pos.x <= 0.15f && pos.y >= -0.15f && pos.y <= 0.15f);
+		bool isInCentre = (pos.x >= - 0.15f && pos.x <= 0.15f && pos.y >= -0.15f && pos.y <= 0.15f);
 
 		// returned is cleared when the reversal starts and set again by a jump or platform
 		// contact, so one pass through the centre reverses only once.
-		if(!hasCollidedWithBlock && tempStatement  && borderLastTouched != BorderType.NaN && returned)
+		if(!hasCollidedWithBlock && isInCentre  && borderLastTouched != BorderType.NaN && returned)
 		{
 			StartCoroutine(_StopAndReturnBack());
 			_ApplyAccerelationForce();

@@ -50,7 +50,7 @@ public class PlayerBehaviour : MonoBehaviour
 	float borderLastTouchedTime;
 
 	public float timeForJump = 2;
-	float tempTimeForJump;
+	float jumpTimeLeft;
 
 	// Bonus speed factor over the chosen ball's speeds.
 	float speedMultiplier = 1;
@@ -105,10 +105,10 @@ public class PlayerBehaviour : MonoBehaviour
 		if (gameState == GameState.Pause)
 			return;
 
-		if (tempTimeForJump <= 0)
+		if (jumpTimeLeft <= 0)
 			_CheckForBorderCollisions();
 		else
-			tempTimeForJump -= Time.deltaTime;
+			jumpTimeLeft -= Time.deltaTime;
 
 		if (playerState == State.Jumped)
 			_CheckForPlayerPositionMiddle();
@@ -116,7 +116,7 @@ public class PlayerBehaviour : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Space) || Input.touchCount == 1)
 			if(playerState == State.TouchedGround && !isInitializingLevel && GameStateManager.GetGameState() == GameStateManager.State.playing)
 			{
-				tempTimeForJump = timeForJump;
+				jumpTimeLeft = timeForJump;
 				Jump();
 			}
 	}
@@ -311,9 +311,9 @@ public class PlayerBehaviour : MonoBehaviour
 	{
 		Vector3 pos = transformCurrent.position;
 
-		bool tempStatement = (pos.x >= - 0.15f && pos.x <= 0.15f && pos.y >= -0.15f && pos.y <= 0.15f);
+		bool isInCentre = (pos.x >= - 0.15f && pos.x <= 0.15f && pos.y >= -0.15f && pos.y <= 0.15f);
 
-		if(!hasCollidedWithBlock && tempStatement && borderLastTouched != BorderType.NaN && returned)
+		if(!hasCollidedWithBlock && isInCentre && borderLastTouched != BorderType.NaN && returned)
 		{
 			StartCoroutine(_StopAndReturnBack());
 		}

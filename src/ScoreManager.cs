@@ -11,9 +11,9 @@ public class ScoreManager : MonoBehaviour {
 	public  int totalScore;
 	public int totalBlocksBreaked;
 	
-	private string id = "ScorePoints";
-	private string id2 = "TotalScore";
-	private string id3 = "TotalBlocksBreaked";
+	private string scorePointsId = "ScorePoints";
+	private string totalScoreId = "TotalScore";
+	private string totalBlocksBreakedId = "TotalBlocksBreaked";
 	
 	 void Awake ()
 	{
@@ -25,33 +25,33 @@ public class ScoreManager : MonoBehaviour {
 	/// also reported through SocialAPI here.
 	/// </summary>
 	void Start () {
-		if (!CryptoPlayerPrefs.HasKey(id))
+		if (!CryptoPlayerPrefs.HasKey(scorePointsId))
 			_SaveScoreToPP(0);
 		else
-			_SaveScoreToPP(CryptoPlayerPrefs.GetInt(id));
+			_SaveScoreToPP(CryptoPlayerPrefs.GetInt(scorePointsId));
 		
-		if (!CryptoPlayerPrefs.HasKey(id2))
+		if (!CryptoPlayerPrefs.HasKey(totalScoreId))
 			_SaveTotalScore(0, true);
 		else
-			_SaveTotalScore(CryptoPlayerPrefs.GetInt(id2),true);
+			_SaveTotalScore(CryptoPlayerPrefs.GetInt(totalScoreId),true);
 		
-		if (!CryptoPlayerPrefs.HasKey(id3))
+		if (!CryptoPlayerPrefs.HasKey(totalBlocksBreakedId))
 			_TotalBlockBreakedToPP(0, true);
 		else
-			_TotalBlockBreakedToPP(CryptoPlayerPrefs.GetInt(id3), true);
+			_TotalBlockBreakedToPP(CryptoPlayerPrefs.GetInt(totalBlocksBreakedId), true);
 	}
 	
 	void _SaveScoreToPP(int score)
 	{
 		scorePoint = score;
-		CryptoPlayerPrefs.SetInt(id,scorePoint);
+		CryptoPlayerPrefs.SetInt(scorePointsId,scorePoint);
 		CryptoPlayerPrefs.Save();
 	}
 	
 	void _SaveTotalScore(int score, bool shouldSend = false)
 	{
 		totalScore = score;
-		CryptoPlayerPrefs.SetInt(id2, totalScore);
+		CryptoPlayerPrefs.SetInt(totalScoreId, totalScore);
 		CryptoPlayerPrefs.Save();
 		if (shouldSend)
 		{
@@ -62,7 +62,7 @@ public class ScoreManager : MonoBehaviour {
 	void _TotalBlockBreakedToPP(int value, bool  shouldSend = false)
 	{
 		totalBlocksBreaked = value;
-		CryptoPlayerPrefs.SetInt(id3, totalBlocksBreaked);
+		CryptoPlayerPrefs.SetInt(totalBlocksBreakedId, totalBlocksBreaked);
 		CryptoPlayerPrefs.Save();
 		if (shouldSend)
 		{
@@ -84,7 +84,7 @@ public class ScoreManager : MonoBehaviour {
 	void _AddTotalScoreToPP(int amountToAdd)
 	{
 		// Adds to the stored total rather than to the in-memory field.
-		_SaveTotalScore(amountToAdd + CryptoPlayerPrefs.GetInt(id2));
+		_SaveTotalScore(amountToAdd + CryptoPlayerPrefs.GetInt(totalScoreId));
 	}
 	
 	public static void AddNewBlocksBreakedToPP(int amountToAdd , bool shouldSend = false)
@@ -94,7 +94,7 @@ public class ScoreManager : MonoBehaviour {
 	
 	void _AddNewBlocksBreakedToPP(int amountToAdd, bool shouldSend)
 	{
-		_TotalBlockBreakedToPP(amountToAdd + CryptoPlayerPrefs.GetInt(id3), shouldSend);
+		_TotalBlockBreakedToPP(amountToAdd + CryptoPlayerPrefs.GetInt(totalBlocksBreakedId), shouldSend);
 	}
 
 	public static int GetPoints()
@@ -122,7 +122,7 @@ public class ScoreManager : MonoBehaviour {
 
     void _RenewTotalScore()
     {
-        _SaveTotalScore(CryptoPlayerPrefs.GetInt(id2, 0),true);
+        _SaveTotalScore(CryptoPlayerPrefs.GetInt(totalScoreId, 0),true);
     }
 
     /// <summary>

@@ -35,9 +35,9 @@ public class TextureRotator : MonoBehaviour
 			offsetAngleZ-=360;
 	}
 	
-	public static void SetOffsetAngleZ (float rotaionOffset)
+	public static void SetOffsetAngleZ (float rotationOffset)
 	{
-		instance._SetOffsetAngle(rotaionOffset);
+		instance._SetOffsetAngle(rotationOffset);
 	}
 
 }

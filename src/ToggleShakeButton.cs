@@ -73,15 +73,15 @@ public class ToggleShakeButton : MonoBehaviour
         }
 
         // Requires a Resources prefab named "AlertText" that has an AlertText component. It is
-        // placed at the button's position plus plusZ and parented to the button.
-        GameObject firstObject = Instantiate(Resources.Load("AlertText"), transform.position, Quaternion.identity) as GameObject;
-        firstObject.transform.parent = transform;
-        firstObject.transform.position = transform.position + plusZ;
-        firstObject.GetComponent<AlertText>().SetText(alertString);
+        // placed at the button's position plus alertOffset and parented to the button.
+        GameObject alertObject = Instantiate(Resources.Load("AlertText"), transform.position, Quaternion.identity) as GameObject;
+        alertObject.transform.parent = transform;
+        alertObject.transform.position = transform.position + alertOffset;
+        alertObject.GetComponent<AlertText>().SetText(alertString);
     }
 
     /// <summary>
     /// The offset moves the alert a little left, down and toward the camera.
     /// </summary>
-    private Vector3 plusZ = new Vector3(-0.13f, -0.065f, -0.2f);
+    private Vector3 alertOffset = new Vector3(-0.13f, -0.065f, -0.2f);
 }
