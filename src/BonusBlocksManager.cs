@@ -47,7 +47,7 @@ public class BonusBlocksManager : MonoBehaviour {
 			bonusGiven = true;
 		}
 		
-		if(randomBonusPicker <=45*1 && !bonusGiven && BonusBlocksUnlock[4] <= levelIndex){
+		if(randomBonusPicker <=45 && !bonusGiven && BonusBlocksUnlock[4] <= levelIndex){
 			if(Random.Range(0,2) == 0){
 				CurrentBonus = Instantiate(BonusBlocks[4], pos, Quaternion.identity) as GameObject;
 				bonusGiven = true;

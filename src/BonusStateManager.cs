@@ -46,7 +46,7 @@ public class BonusStateManager : MonoBehaviour {
 			if(isBonusActive) {
 				// When the shared timer expires all non-fireball effects are reset together and
 				// the bonus sprite is cleared.
-				TimeRemainingBonus += -Time.deltaTime;
+				TimeRemainingBonus -= Time.deltaTime;
 				if(TimeRemainingBonus <= 0) {
 					isBonusActive = false;
 					_ResetBonuses();
@@ -55,7 +55,7 @@ public class BonusStateManager : MonoBehaviour {
 			}
 			
 			if(isFireballActive) {
-				TimeRemainingFireball += -Time.deltaTime;
+				TimeRemainingFireball -= Time.deltaTime;
 				if(TimeRemainingFireball <= 0) {
 					isFireballActive = false;
 					_ResetBonusFireball();

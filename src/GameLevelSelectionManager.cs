@@ -136,7 +136,7 @@ public class GameLevelSelectionManager : MonoBehaviour {
             if (trueLevel <= levelMax) {
                 // trueLevel <= levelMax, so this read is inside levelThumbnails as long as the
                 // array covers every unlocked level.
-                levelSelector[i].levelIndex = (trueLevel);
+                levelSelector[i].levelIndex = trueLevel;
                 levelSelector[i].SetLevelThumbnail(levelThumbnails[trueLevel]);
             }
             else {

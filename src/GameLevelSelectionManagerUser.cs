@@ -149,7 +149,7 @@ public class GameLevelSelectionManagerUser : MonoBehaviour
             {
                 // The loader is asked a second time for the same index to get the sprite it shows.
                 levelSelector[i].SetLevelThumbnail(UserLevelsLoader.GetUserLevel(trueLevel));
-                levelSelector[i].levelIndex = (trueLevel);
+                levelSelector[i].levelIndex = trueLevel;
             }
         }
 

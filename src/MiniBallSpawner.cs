@@ -24,7 +24,7 @@ public class MiniBallSpawner : MonoBehaviour {
 		miniBallInstance.transform.localScale = Vector3.one;
 		miniBallInstance.transform.position = transform.position;
 
-		MiniBallBehaviour miniBallBehaviour = miniBallInstance.GetComponent<MiniBallBehaviour>() as MiniBallBehaviour;
+		MiniBallBehaviour miniBallBehaviour = miniBallInstance.GetComponent<MiniBallBehaviour>();
 
 		// Assigned after Instantiate, when Awake has run but Start has not, so Start reads these
 		// platforms' positions.

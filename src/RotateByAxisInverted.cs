@@ -12,8 +12,8 @@ public class RotateByAxisInverted : MonoBehaviour
 
     void Update()
     {
-        // This equals 180 + x*90, so full tilt spans 90 to 270 degrees.
-        angle = 180 - (-1) * Input.acceleration.x * 90;
+        // Full tilt spans 90 to 270 degrees.
+        angle = 180 + Input.acceleration.x * 90;
      
         gameObject.transform.localRotation = Quaternion.Euler(0,0,angle);
 

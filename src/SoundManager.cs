@@ -89,7 +89,7 @@ public class SoundManager : MonoBehaviour
         hitSounds = new AudioClip[10];
         for (int i = 0; i < 8; i++)
         {
-            hitSounds[i] = (AudioClip)Resources.Load("Sounds/Hit/hit" + (i + 1)) as AudioClip;
+            hitSounds[i] = Resources.Load("Sounds/Hit/hit" + (i + 1)) as AudioClip;
         }
         bonusSounds = new AudioClip[9];
         // soundSetAmount must be set in the Inspector before Awake; with 0 the arrays are empty
@@ -101,20 +101,20 @@ public class SoundManager : MonoBehaviour
         {
             // Clip names use a "0" prefix, so set 1 loads "bass01"; a tenth set would look for
             // "bass010".
-            bassAudios[i] = (AudioClip)Resources.Load("Sounds/ingame/bass0" + (i + 1)) as AudioClip;
-            arpeggioAudios[i] = (AudioClip)Resources.Load("Sounds/ingame/arpg0" + (i + 1)) as AudioClip;
-            beatAudios[i] = (AudioClip)Resources.Load("Sounds/ingame/beat0" + (i + 1)) as AudioClip;
+            bassAudios[i] = Resources.Load("Sounds/ingame/bass0" + (i + 1)) as AudioClip;
+            arpeggioAudios[i] = Resources.Load("Sounds/ingame/arpg0" + (i + 1)) as AudioClip;
+            beatAudios[i] = Resources.Load("Sounds/ingame/beat0" + (i + 1)) as AudioClip;
         }
         for (int i = 0; i < 9; i++)
         {
-            bonusSounds[i] = (AudioClip)Resources.Load("Sounds/Bonus/" + i) as AudioClip;
+            bonusSounds[i] = Resources.Load("Sounds/Bonus/" + i) as AudioClip;
         }
         
-        lockedSound = (AudioClip)Resources.Load("Sounds/ballLocked") as AudioClip;
-        sweeperSound = (AudioClip)Resources.Load("Sounds/sweep") as AudioClip;
-        gameOverSound = (AudioClip)Resources.Load("Sounds/neon gameover") as AudioClip;
-        jumpSound = (AudioClip)Resources.Load("Sounds/jump") as AudioClip;
-        coinBonusSound = (AudioClip)Resources.Load("Sounds/neon coin") as AudioClip;
+        lockedSound = Resources.Load("Sounds/ballLocked") as AudioClip;
+        sweeperSound = Resources.Load("Sounds/sweep") as AudioClip;
+        gameOverSound = Resources.Load("Sounds/neon gameover") as AudioClip;
+        jumpSound = Resources.Load("Sounds/jump") as AudioClip;
+        coinBonusSound = Resources.Load("Sounds/neon coin") as AudioClip;
     }
 
     private bool isJumpSoundPlayed;

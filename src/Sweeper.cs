@@ -14,7 +14,7 @@ public class Sweeper : MonoBehaviour {
         transform.position = startPosition;
 
         rigidbody.AddForce(new Vector3(speed, 0, 0));
-        rigidbody.AddTorque(new Vector3(0, (360), 0));
+        rigidbody.AddTorque(new Vector3(0, 360, 0));
     }
 
     void Update()
