@@ -288,7 +288,7 @@ public partial class GameLevelManager : MonoBehaviour
             }
             if (levelCurrent > userLevelCount)
             {
-                levelCurrent = 139;
+                levelCurrent = userLevelCount - 1;
             }
         }
         else
@@ -299,7 +299,7 @@ public partial class GameLevelManager : MonoBehaviour
             }
             if (levelCurrent > levelCount)
             {
-                levelCurrent = 59;
+                levelCurrent = levelCount - 1;
             }
         }
         levelBlockCount = 0;

@@ -47,7 +47,7 @@ public class GameLevelSelectionManager : MonoBehaviour {
 
     private void SetUp() {
         // calculate the number of chapters.
-        chapterMax = Mathf.CeilToInt(4);
+        chapterMax = Mathf.CeilToInt(GameLevelManager.levelCount / 12f - 1);
 
         // create marks
         marks = marks ?? new SpriteRenderer[chapterMax + 1];

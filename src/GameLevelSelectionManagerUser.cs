@@ -39,7 +39,7 @@ public class GameLevelSelectionManagerUser : MonoBehaviour
     private void SetUp()
     {
         // calculate the number of chapters.
-        chapterMax = Mathf.CeilToInt(10.6666666667f);
+        chapterMax = Mathf.CeilToInt(GameLevelManager.userLevelCount / 12f - 1);
         
         // create marks
         marks = marks ?? new SpriteRenderer[chapterMax + 1];
