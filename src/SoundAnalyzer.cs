@@ -61,7 +61,7 @@ public class SoundAnalyzer : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Never called in the shown code. It would add each gap between spectrum peaks to
+    /// Nothing calls it. It would add each gap between spectrum peaks to
     /// peakPeriodAverage without dividing by a count.
     /// </summary>
     void SoundAnalyzerUpdate()

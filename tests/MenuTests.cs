@@ -11,7 +11,7 @@ public class MenuTests
 	static GameLevelSelect Slot(string name) => Get<GameLevelSelect>(name);
 
 	[Fact]
-	public void Job01_StartLoadsTheMainMenuWithMusicAndSavedState()
+	public void StartLoadsTheMainMenuWithMusicAndSavedState()
 	{
 		using var g = new Game("ScorePoints", 1234, "levelUnlockedMax", 5, "IsMusicMuted", 1, "IsMuted", 1, "ShouldShake", 0);
 		Assert.Equal((true, false), (Shown("MainMenuPanel"), Shown("GamePanel")));
@@ -22,7 +22,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job02_LevelSelection_ChaptersLockedSlotAndStart()
+	public void LevelSelection_ChaptersLockedSlotAndStart()
 	{
 		using var g = new Game("levelUnlockedMax", 13);
 		g.Do("click PlayButton", "wait 0.2");
@@ -44,7 +44,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job07_PlayerMadeLevel_PlaysWithItsDesignerAndAchievement()
+	public void PlayerMadeLevel_PlaysWithItsDesignerAndAchievement()
 	{
 		using var g = new Game();
 		var said = g.Play("UserLevel1", "UserLevelsButton");
@@ -59,7 +59,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job10_SettingsMuteMusicAndShake_KeptAfterRestart()
+	public void SettingsMuteMusicAndShake_KeptAfterRestart()
 	{
 		using var g = new Game();
 		var said = g.Do("click SoundMuteButton", "click MusicButton", "click ToggleShakeButton");
@@ -73,7 +73,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job12_AchievementReportedOnceAndKept()
+	public void AchievementReportedOnceAndKept()
 	{
 		using var g = new Game();
 		var said = g.Play() + g.Do("click PauseButton", "click MainMenuButton") + g.Play();
@@ -83,7 +83,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job13_LeaderboardTotalsReportedAndShown()
+	public void LeaderboardTotalsReportedAndShown()
 	{
 		using var g = new Game("ScorePoints", 5000);
 		g.Play();
@@ -99,7 +99,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job15_CreditsLinksFeedbackAndEveryplay()
+	public void CreditsLinksFeedbackAndEveryplay()
 	{
 		using var g = new Game();
 		g.Do("click CreditsButton");
@@ -121,7 +121,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job16_AdFrequenciesFromTheServerSaved_OfflineTheSavedOnesKept()
+	public void AdFrequenciesFromTheServerSaved_OfflineTheSavedOnesKept()
 	{
 		using var g = new Game(null, true);
 		var parse = Singleton<ParseManager>.Instance;
@@ -139,7 +139,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job17_TurkishLevelPaneTutorialAndCredits()
+	public void TurkishLevelPaneTutorialAndCredits()
 	{
 		using var g = new Game("Turkish", false);
 		g.Play();

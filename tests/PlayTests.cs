@@ -24,7 +24,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job03_PlayLevel_ArenaCountdownAndATapBreaksABlock()
+	public void PlayLevel_ArenaCountdownAndATapBreaksABlock()
 	{
 		using var g = new Game();
 		g.Play();
@@ -46,7 +46,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job04_CompleteLevel_SavesSendsTimeAndNextUnlocks()
+	public void CompleteLevel_SavesSendsTimeAndNextUnlocks()
 	{
 		using var g = new Game(null, true);
 		g.Play();
@@ -66,7 +66,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job05_BonusHitGivesItsEffectUntilItsTimerEnds()
+	public void BonusHitGivesItsEffectUntilItsTimerEnds()
 	{
 		using var g = new Game();
 		g.Play();
@@ -82,7 +82,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job06_TimeRunsOut_SweeperYesClearsTheBoardAndCompletes()
+	public void TimeRunsOut_SweeperYesClearsTheBoardAndCompletes()
 	{
 		using var g = new Game();
 		g.Play();
@@ -104,7 +104,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job11_PauseResumeAndBackToTheMainMenu()
+	public void PauseResumeAndBackToTheMainMenu()
 	{
 		using var g = new Game();
 		g.Play();
@@ -127,7 +127,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job14_ShareToFacebookAndTwitterAfterLoggingIn()
+	public void ShareToFacebookAndTwitterAfterLoggingIn()
 	{
 		using var g = new Game();
 		g.Play();
@@ -156,7 +156,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job18_BeatTicksDriveHaloAndGlow_TimeWarpSlowsThem()
+	public void BeatTicksDriveHaloAndGlow_TimeWarpSlowsThem()
 	{
 		using var g = new Game();
 		g.Play();
@@ -190,7 +190,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job19_TiltTurnsTheBackgrounds_ShowReadsThemOut()
+	public void TiltTurnsTheBackgrounds_ShowReadsThemOut()
 	{
 		using var g = new Game();
 		Assert.Matches(@"screen: background=0 menuBackground=(225|-135) glow=[\d.]+ pitch=1\n", g.Do("tilt 0.5", "wait 0.1", "show"));

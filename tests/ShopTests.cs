@@ -8,7 +8,7 @@ public class ShopTests
 	static BallSlots Slots => Get<BallSlots>("BallSlots");
 
 	[Fact]
-	public void Job08_BallSlotsBuySelectAndAppliedToTheGameBall()
+	public void BallSlotsBuySelectAndAppliedToTheGameBall()
 	{
 		using var g = new Game("ScorePoints", 21000, "levelUnlockedMax", 12);
 		g.Do("click CustomizeButton");
@@ -38,7 +38,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job09_BackgroundBrowseBuySelectAndApplied()
+	public void BackgroundBrowseBuySelectAndApplied()
 	{
 		using var g = new Game("ScorePoints", 25000);
 		g.Do("click CustomizeButton", "click CustomizeBackground");
