@@ -75,7 +75,7 @@ public class CustomizationHandler : MonoBehaviour {
 		gameBackgroundTexture.material = backgrounds[index];
 		selectedBackground = index;
 		_SaveToPP("SelectedBackground", selectedBackground);
-		CustomizeBackground.ChangeBuyBottomState();
+		CustomizeBackground.ChangeBuyButtonState();
 	}
 	
 	public static void SetBallPanelPlay (int index){

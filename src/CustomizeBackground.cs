@@ -37,8 +37,8 @@ public class CustomizeBackground : MonoBehaviour {
 		
 		_SetShopBackground(curIndex);
 		
-		_CreateBallMarks();
-		_UpdateBallMarks();
+		_CreateBackgroundMarks();
+		_UpdateBackgroundMarks();
 		
 		// Opens the shop on index 1 after marks are created at index 0.
 		_SetShopBackground(1);
@@ -48,7 +48,7 @@ public class CustomizeBackground : MonoBehaviour {
 		_ChangeBuyButtonState();
 	}
 	
-	void _CreateBallMarks () {
+	void _CreateBackgroundMarks () {
 		if(!marks[0]) {
 			// One mark fewer than backgrounds, one per background besides the current one.
 			for(int i = 0;i<backgrounds.Length-1;i++) {
@@ -58,9 +58,9 @@ public class CustomizeBackground : MonoBehaviour {
 		}
 	}
 	
-	void _UpdateBallMarks () {
+	void _UpdateBackgroundMarks () {
 		if(!marks[0]) {
-			_CreateBallMarks();
+			_CreateBackgroundMarks();
 		}
 		
 		if(curIndex==0) {
@@ -123,7 +123,7 @@ public class CustomizeBackground : MonoBehaviour {
 		backgroundTexture.sprite = backgrounds[curIndex];
 		_SetPrice();
 		_ChangeBuyButtonState();
-		_UpdateBallMarks();
+		_UpdateBackgroundMarks();
 	}
 	
 	void _SetPrice () {
@@ -134,7 +134,7 @@ public class CustomizeBackground : MonoBehaviour {
 		return instance.backgroundPrices[index];
 	}
 	
-	public static void ChangeBuyBottomState () {
+	public static void ChangeBuyButtonState () {
 		instance._ChangeBuyButtonState();
 	}
 	

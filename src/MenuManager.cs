@@ -101,7 +101,7 @@ public class MenuManager : MonoBehaviour {
 				ScoreManager.LosePoints(CustomizeBackground.GetBackgroundPrice(background));
 				CustomizationHandler.BoughtBackground(background);
 				Singleton<AchievementManager>.Instance.CompleteAchievement(AchievementManager.Achievements.BuyBackground);
-				CustomizeBackground.ChangeBuyBottomState();
+				CustomizeBackground.ChangeBuyButtonState();
 			}
 			break;
 		case "BallSelect":
